@@ -584,7 +584,8 @@ namespace RiDNWrapper {
             }
             else if (msg.msg == cWndMsgs.MESSAGE_ALLOWUSERINTERACTION || msg.msg == cWndMsgs.MESSAGE_BLOCKUSERINTERACTION || msg.msg == cWndMsgs.MESSAGE_ROLLBACKTOMAINMENU ||
                 msg.msg == cWndMsgs.MESSAGE_STARTNAVIGATION || msg.msg == cWndMsgs.MESSAGE_STARTSIMULATION || msg.msg == cWndMsgs.MESSAGE_DATAUPDATE ||
-                msg.msg == cWndMsgs.MESSAGE_ADDSTOPPOFFPOINT_CURRENTPOSITION || msg.msg == cWndMsgs.MESSAGE_ENDAPPLICATION) {
+                msg.msg == cWndMsgs.MESSAGE_ADDSTOPPOFFPOINT_CURRENTPOSITION || msg.msg == cWndMsgs.MESSAGE_ENDAPPLICATION ||
+                msg.msg == cWndMsgs.MESSAGE_DELETEALLSTOPOFFPOINTS) {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else {
