@@ -2,16 +2,13 @@ using System;
 using System.Windows.Forms;
 namespace RiTest
 {
-	class Helpers
+	static class Helpers
 	{
-		public Helpers()
-		{
-		}
 		/// <summary>
 		/// Unparseable text falls back to 0 and the box is reset to "0" so it matches the value
 		/// used.
 		/// </summary>
-		public static double ToDouble(TextBox tb)
+		public static double ToDouble(this TextBox tb)
 		{
 			try
 			{
@@ -28,7 +25,7 @@ namespace RiTest
 		/// <summary>
 		/// Parse failures and overflow both return 0 and write "0" back into the box.
 		/// </summary>
-		public static int ToInt32(TextBox tb)
+		public static int ToInt32(this TextBox tb)
 		{
 			try
 			{
