@@ -17,6 +17,7 @@ namespace RiTestPC
 
         public frmMain()
         {
+            SuspendLayout();
             string[] titles = { "ProgramFlow 2", "Delete Points" };
             m_RI = new cRI();
             m_RI.Init(this);
@@ -30,8 +31,11 @@ namespace RiTestPC
                 m_Pages[i].Init(m_RI);
             }
             Controls.Add(tabControl);
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(401, 404);
             Text = "RI-Test PC";
+            ResumeLayout(false);
         }
 
         public void RIDataArrived(int RIMessage, object data, int ReturnValue)

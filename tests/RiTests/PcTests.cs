@@ -30,6 +30,7 @@ namespace RiTests
 			{
 				Form main = Ui.Main();
 				Form pc = StartPc();
+				Assert.All(Ui.Get<TabControl>(pc, "tabControl").TabPages.Cast<TabPage>(), t => Assert.True(t.ClientRectangle.Contains(t.Controls[0].Bounds), t.Text + ": " + t.Controls[0].Bounds + " outside " + t.ClientRectangle));
 				object tab = Tab(pc, 0);
 				Ui.Click(tab, "cmdStartSimulation");
 				Ui.Wait(tab, "Simulation not succeeded, invalid points. errorcode");

@@ -12,7 +12,7 @@ namespace RiTests
 	{
 		public const string Nmea = "$GPRMC,123519,A,5000.000,N,00800.000,E,022.4,084.4,141226,,*6A\r\n$GPGGA,123520,5000.100,N,00800.200,E,1,08,0.9,545.4,M,46.9,M,,*47";
 
-		public static void FeedGps(Form main, string nmea)
+		internal static void FeedGps(Form main, string nmea)
 		{
 			Form page = Ui.Page(main, "mnuGPSLog");
 			Ui.Type(page, "txtNMEA", nmea);
@@ -21,7 +21,7 @@ namespace RiTests
 			page.Close();
 		}
 
-		public static void AddPoint(Form main, string button, string x, string y, string caption)
+		internal static void AddPoint(Form main, string button, string x, string y, string caption)
 		{
 			Form page = Ui.Page(main, "mnuAddPoints");
 			Ui.Type(page, "txtMercatorX", x);
