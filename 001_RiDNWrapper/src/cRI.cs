@@ -291,9 +291,9 @@ namespace RiDNWrapper {
             // is the same value that was handed to the matching WriteData call, and the ReadData
             // calls below use it to fetch the reply buffer for that request.
             if (msg.msg == cWndMsgs.MESSAGE_STOPGPSRECORD) {
-                // Stop GPS recording is the only reply whose payload is read on wParam 16 rather
-                // than on 0. Any other code reaches the callback with a null payload.
-                if (msg.wParam == 16) {
+                // Stop GPS recording reads its payload on wParam 16 (stopped, results read) as well
+                // as on 0. Any other code reaches the callback with a null payload.
+                if (msg.wParam == 16 || msg.wParam == 0) {
                     cRI_CStopGPSRecord temp = new cRI_CStopGPSRecord();
                     // The return value of the read is not passed on. The callback always gets the
                     // freshly constructed object, with whatever fields Deserialize managed to

@@ -80,6 +80,14 @@ namespace RiTests
 				Assert.Equal(7, got.m_ID);
 				Assert.Equal(reply.m_result_address, got.m_result_address);
 				Assert.Equal(890020, got.m_mercator_x);
+				// Stopping a GPS record reads its results on OK as well as on 16.
+				cRI_CStopGPSRecord stop = new cRI_CStopGPSRecord();
+				stop.m_ID = 8;
+				stop.m_NumberEntries = 2;
+				stop.Serialize();
+				cRI.RI_StopGPSRecord_WriteData(8, stop.ByteArray);
+				ri.MessageReceived(Msg(cWndMsgs.MESSAGE_STOPGPSRECORD, 0, 8));
+				Assert.Equal(2, ((cRI_CStopGPSRecord)m_Calls[1][1]).m_NumberEntries);
 			}
 		}
 	}
