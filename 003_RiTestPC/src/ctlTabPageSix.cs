@@ -103,11 +103,11 @@ namespace RiTestPC
             // RouteguidanceModule Messages
             if (RIMessage == cWndMsgs.MESSAGE_DELETEALLSTOPOFFPOINTS)
             {
-                // On success the text for code 0 is appended. On failure, no code is shown.
+                // Either outcome is logged with the text for its code.
                 if (ReturnValue == 0)
                     AddListEntry("...Delete all points succeeded", cRI_Errors.Text(ReturnValue));
                 else
-                    AddListEntry("...Delete all points failed");
+                    AddListEntry("...Delete all points failed", cRI_Errors.Text(ReturnValue));
 
                 return;
             }

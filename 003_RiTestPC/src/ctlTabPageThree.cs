@@ -215,7 +215,7 @@ namespace RiTestPC
                     AddListEntry("Navigation succeeded, target was retracted. errorcode", cRI_Errors.Text(ReturnValue));
                     return;
                 }
-                if (ReturnValue == (int)cRI_Errors.ec.RI_ERROR_COULD_NOT_SIMULATION_RETRACTED_START_TARGET)
+                if (ReturnValue == (int)cRI_Errors.ec.RI_ERROR_COULD_NOT_NAVIGATION_RETRACTED_START_TARGET)
                 {
                     AddListEntry("Navigation succeeded, start and target was retracted. errorcode", cRI_Errors.Text(ReturnValue));
                     return;
