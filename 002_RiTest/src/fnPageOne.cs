@@ -217,9 +217,9 @@ namespace RiTest
 
 			rs.m_MessageCaption = txtMsgCaption.Text;
 			rs.m_Message = txtMessage.Text;
-			// Empty or non-numeric text throws before the request is written, and an ID has
-			// already been used by then. The 1–3 range in the label is not checked here.
-			rs.m_MessageButton = Convert.ToUInt32(txtButtons.Text);
+			// Empty or non-numeric text is sent as 0, and the box is reset to "0". The 1–3 range
+			// in the label is not checked here.
+			rs.m_MessageButton = (uint)txtButtons.ToInt32();
 			rs.m_Feedback = 0;
 
 			// rc only tells whether the request could be written. The reply is handled later in

@@ -218,9 +218,9 @@ namespace RiTest
 				if (ReturnValue != (int)RiErrors.RI_ERR_SUCCEED)
 				{
 					AddListEntry("...Link to map failed", cRI_Errors.Text(ReturnValue));
-					// The two link error codes get their own line only when the reply carries no
-					// data.
-					if (data != null)
+					// Each link error code gets its own line; an overwritten reply that carries
+					// data names its code.
+					if (data != null && ReturnValue == (int)RiErrors.RI_LINKERROR_OVERWRITTEN)
 					{
 						AddListEntry(" - data was overwritten.", cRI_Errors.Text(ReturnValue));
 					}

@@ -254,7 +254,7 @@ namespace RiTest
 				}
 				else
 				{
-					AddListEntry("...Delete all points failed");
+					AddListEntry("...Delete all points failed", cRI_Errors.Text(ReturnValue));
 				}
 			}
 			else if (RIMessage == cWndMsgs.MESSAGE_DELSTOPOFFPOINTFROMLIST)

@@ -143,7 +143,7 @@ namespace RiTest
 
 						// Stations are 1-based and the request is re-sent once per station. With
 						// m_ListCount = 3, replies arrive for stations 1, 2 and 3. After the third
-						// one m_index becomes 4 and the chain stops.
+						// one the chain stops.
 						if(RoutePlanning.m_index <= RoutePlanning.m_ListCount)
 						{
 							AddListEntry("Station", RoutePlanning.m_index.ToString());
@@ -152,6 +152,8 @@ namespace RiTest
 							AddListEntry("Direction", RoutePlanning.m_Direction.ToString());
 							AddListEntry("Coordinates", "x=" + RoutePlanning.m_mercator_x.ToString() + ", y=" + RoutePlanning.m_mercator_y.ToString());
 							AddListEntry("Road", RoutePlanning.m_Road.ToString());
+							if(RoutePlanning.m_index == RoutePlanning.m_ListCount)
+								return;
 
 							// The object is advanced and written back under the same ID. The next
 							// reply therefore still matches m_ID and carries the following

@@ -227,7 +227,7 @@ namespace RiTestPC
                 }
             }
             // Route planning replies drive a loop. Each accepted reply for station n sends a
-            // request for station n+1 until the index passes m_ListCount.
+            // request for station n+1 until station m_ListCount has been logged.
             if (RIMessage == cWndMsgs.MESSAGE_ROUTEPLANNING)
             {
                 if (ReturnValue != 0)
@@ -253,9 +253,9 @@ namespace RiTestPC
                             AddListEntry("Total Distance", p.m_TotalDistance.ToString());
                             AddListEntry("Retracted", p.m_Retracted.ToString());
                         }
-                        // With m_ListCount 3, stations 1, 2 and 3 are logged and requested. The
-                        // reply carrying index 4 stops the loop. With m_ListCount 0, only the
-                        // totals are logged.
+                        // With m_ListCount 3, stations 1, 2 and 3 are logged and requested, and the
+                        // reply for station 3 stops the loop. With m_ListCount 0, only the totals
+                        // are logged.
                         if (p.m_index <= p.m_ListCount)
                         {
                             AddListEntry("Station", p.m_index.ToString());
@@ -264,6 +264,8 @@ namespace RiTestPC
                             AddListEntry("Direction", p.m_Direction.ToString());
                             AddListEntry("Coordinates", "x=" + p.m_mercator_x.ToString() + ", y=" + p.m_mercator_y.ToString());
                             AddListEntry("Road", p.m_Road.ToString());
+                            if (p.m_index == p.m_ListCount)
+                                return;
 
                             // Request next station
                             p.m_index += 1;

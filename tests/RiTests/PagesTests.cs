@@ -25,6 +25,11 @@ namespace RiTests
 				Ui.Type(page, "txtButtons", "4");
 				Ui.Click(page, "cmdSend");
 				Ui.Wait(page, "Error: unknown error 1");
+				// A box that holds no number is sent as 0, which is refused the same way.
+				Ui.Type(page, "txtButtons", "x");
+				Ui.Click(page, "cmdSend");
+				Assert.Equal("0", Ui.Get<TextBox>(page, "txtButtons").Text);
+				Assert.True(Ui.Until(() => Ui.Log(page).Count(l => l == "Error: unknown error 1") == 2));
 			}
 		}
 

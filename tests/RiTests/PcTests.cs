@@ -41,7 +41,7 @@ namespace RiTests
 				Ui.Settle();
 				Assert.Equal(new[] { "Number of Manoeuvres: 1", "Total Road: 49", "Total Distance: 675", "Retracted: 0", "Station: 1", "Manoeuvre Text: Drive south-west to First" },
 					Ui.Log(tab).Skip(4).Take(6));
-				Assert.Equal("...RoutePlanning for ID: 2", Ui.Log(tab).Last());
+				Assert.Equal("Road: 675", Ui.Log(tab).Last());
 				Ui.Click(tab, "cmdStartNavigation");
 				Ui.Wait(tab, "Navigation succeeded. errorcode: OK");
 				Ui.Click(tab, "cmdCurrentState");

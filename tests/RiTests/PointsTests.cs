@@ -202,8 +202,7 @@ namespace RiTests
 				string[] log = Ui.Log(page).ToArray();
 				Assert.Equal(new[] { "RoutePlanning... ID 1", "...RoutePlanning for ID: 1", "Number of Manoeuvres: 2", "Total Road: 121", "Total Distance: 1675", "Retracted: 0",
 					"Station: 1", "Manoeuvre Text: Drive south-west to First", "Road: 675", "Direction: 213", "Coordinates: x=890556, y=6446000", "Road: 675", "Query Next Station...",
-					"...RoutePlanning for ID: 1", "Station: 2", "Manoeuvre Text: Drive east to Second", "Road: 1000", "Direction: 90", "Coordinates: x=891556, y=6446000", "Road: 1000", "Query Next Station...",
-					"...RoutePlanning for ID: 1" }, log);
+					"...RoutePlanning for ID: 1", "Station: 2", "Manoeuvre Text: Drive east to Second", "Road: 1000", "Direction: 90", "Coordinates: x=891556, y=6446000", "Road: 1000" }, log);
 				Ui.Click(page, "cmdStartNavigation");
 				Ui.Wait(page, "Navigation succeeded. errorcode: OK");
 				Ui.Click(page, "cmdStartNavigation");
