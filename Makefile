@@ -26,7 +26,7 @@ test: build
 	$(RUN) dotnet test RiDNWrapper.slnx --no-build
 
 run: build
-	$(RUN) sh stubs/run.sh 002_RiTest/bin/Debug/net48/RiTest.exe
+	$(RUN) sh stubs/run.sh RiTest/bin/Debug/net48/RiTest.exe
 
 run-pc: build
-	$(RUN) sh stubs/run.sh 003_RiTestPC/bin/Debug/net48/RiTestPC.exe
+	$(RUN) sh stubs/run.sh RiTestPC/bin/Debug/net48/RiTestPC.exe
