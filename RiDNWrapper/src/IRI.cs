@@ -6,7 +6,7 @@ namespace RiDNWrapper {
         void Init(IRICallback cb);
         int GetTNS();
         int GetDLLVersion();
-        int PostMessage(int MSG, int WPARAM);
+        int PostMessage(int MSG, int LPARAM);
         int SearchAddress_WriteData(int ID, cRI_CSearchAddress data);
         int LinkMercator2Map_WriteData(int ID, cRI_CLinkMercator2Map data);
         int AddStopOffPoint_WriteData(int ID, cRI_CAddStopOffPoint data);

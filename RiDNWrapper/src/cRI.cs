@@ -16,8 +16,8 @@ namespace RiDNWrapper {
         public static extern int PostMessage(
             int HWND,
             int MSG,
-            int LPARAM,
-            int WPARAM);
+            int WPARAM,
+            int LPARAM);
 
         /// <summary>
         /// The handle returned here is the target for every PostMessage this class sends.
@@ -293,7 +293,7 @@ namespace RiDNWrapper {
             if (msg.msg == cWndMsgs.MESSAGE_STOPGPSRECORD) {
                 // Stop GPS recording reads its payload on wParam 16 (stopped, results read) as well
                 // as on 0. Any other code reaches the callback with a null payload.
-                if (msg.wParam == 16 || msg.wParam == 0) {
+                if (msg.wParam == 16 || msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CStopGPSRecord temp = new cRI_CStopGPSRecord();
                     // The return value of the read is not passed on. The callback always gets the
                     // freshly constructed object, with whatever fields Deserialize managed to
@@ -308,7 +308,7 @@ namespace RiDNWrapper {
             else if (msg.msg == cWndMsgs.MESSAGE_SEARCHADDRESS) {
                 // Two status codes carry a payload for address search, so a "not found" reply
                 // still hands the callback a populated object. All other codes pass null.
-                if (msg.wParam == 19 || msg.wParam == 0) {	// RI_OK || RI_ADDRESS_NOT_FOUND
+                if (msg.wParam == 19 || msg.wParam == RI_ERROR.RI_OK) {	// RI_ADDRESS_NOT_FOUND || RI_OK
                     cRI_CSearchAddress temp = new cRI_CSearchAddress();
                     SearchAddress_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -322,7 +322,7 @@ namespace RiDNWrapper {
                 // to reading and deserializing the payload. Any other value is forwarded as the
                 // status with a null payload, so callers must check the status before they touch
                 // the data.
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CLinkMercator2Map temp = new cRI_CLinkMercator2Map();
                     LinkMercator2Map_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -332,7 +332,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_ADDSTOPPOFFPOINT) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CAddStopOffPoint temp = new cRI_CAddStopOffPoint();
                     AddStopOffPoint_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -342,7 +342,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_ADDSTOPOFFPOINTFAVORITE) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CAddStopOffPoint2FavoriteList temp = new cRI_CAddStopOffPoint2FavoriteList();
                     AddStopOffPoint2FavoriteList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -352,7 +352,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_ADDSTOPOFFPOINT2PDL) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CAddStopOffPoint2PreviousDestinationList temp = new cRI_CAddStopOffPoint2PreviousDestinationList();
                     AddStopOffPoint2PreviousDestinationList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -362,7 +362,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GETSTOPOFFPOINTLIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGetStopOffPointList temp = new cRI_CGetStopOffPointList();
                     GetStopOffPointList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -372,7 +372,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_SHOWMESSAGE) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CShowMessage temp = new cRI_CShowMessage();
                     ShowMessage_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -382,7 +382,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GETFAVORITELIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGetFavoriteList temp = new cRI_CGetFavoriteList();
                     GetFavoriteList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -392,7 +392,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GETDESTINATIONLIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGetPreviousDestinationList temp = new cRI_CGetPreviousDestinationList();
                     GetPreviousDestinationList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -402,7 +402,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_DELSTOPOFFPOINTFROMLIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CClearStopOffPoint temp = new cRI_CClearStopOffPoint();
                     ClearStopOffPoint_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -412,7 +412,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_DELFROMFAVORITELIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CClearStopOffPointFromFavoriteList temp = new cRI_CClearStopOffPointFromFavoriteList();
                     ClearStopOffPointFromFavoriteList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -422,7 +422,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_DELFROMDESTINATIONLIST) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CClearStopOffPointFromPreviousDestinationList temp = new cRI_CClearStopOffPointFromPreviousDestinationList();
                     ClearStopOffPointFromPreviousDestinationList_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -432,7 +432,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_CURRENTSTATE) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CActualApplicationState temp = new cRI_CActualApplicationState();
                     ActualApplicationState_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -442,7 +442,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_SYSTEMINFO) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CSystemInfo temp = new cRI_CSystemInfo();
                     SystemInfo_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -452,7 +452,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_SWITCHMAP) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CSwitchMap temp = new cRI_CSwitchMap();
                     SwitchMap_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -462,7 +462,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_CHANGEOPTIONS) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CChangeApplicationOptions temp = new cRI_CChangeApplicationOptions();
                     ChangeApplicationOptions_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -477,7 +477,7 @@ namespace RiDNWrapper {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else if (msg.msg == cWndMsgs.MESSAGE_ROUTEPLANNING) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CRoutePlanning temp = new cRI_CRoutePlanning();
                     RoutePlanning_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -487,7 +487,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_INVERSEGEOCODING) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CInverseGeoCoding temp = new cRI_CInverseGeoCoding();
                     InverseGeoCoding_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -497,7 +497,7 @@ namespace RiDNWrapper {
                 }
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GPSINFO) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGPSInfo temp = new cRI_CGPSInfo();
                     GPSInfo_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -531,7 +531,7 @@ namespace RiDNWrapper {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GETPROFILE) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGetProfile temp = new cRI_CGetProfile();
                     GetProfile_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -544,7 +544,7 @@ namespace RiDNWrapper {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else if (msg.msg == cWndMsgs.MESSAGE_GETDAYNIGHT) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CGetDayNight temp = new cRI_CGetDayNight();
                     GetDayNight_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -557,7 +557,7 @@ namespace RiDNWrapper {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else if (msg.msg == cWndMsgs.MESSAGE_CREATEBUDDYTRACKING) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CCreateBuddyTracking temp = new cRI_CCreateBuddyTracking();
                     CreateBuddyTracking_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -573,7 +573,7 @@ namespace RiDNWrapper {
                 m_Callback.RIDataArrived(msg.msg, null, msg.wParam);
             }
             else if (msg.msg == cWndMsgs.MESSAGE_REROUTINGOCCURRED) {
-                if (msg.wParam == 0) {	// RI_OK
+                if (msg.wParam == RI_ERROR.RI_OK) {
                     cRI_CReRoutingOccurred temp = new cRI_CReRoutingOccurred();
                     ReRoutingOccurred_ReadData(msg.lParam, ref temp);
                     m_Callback.RIDataArrived(msg.msg, temp, msg.wParam);
@@ -602,7 +602,7 @@ namespace RiDNWrapper {
         /// found, and 0 once the message is posted. The result of the native PostMessage is not
         /// looked at.
         /// </summary>
-        public int PostMessage(int MSG, int WPARAM) {
+        public int PostMessage(int MSG, int LPARAM) {
             // The target handle is fetched on every call instead of being cached, so a restarted
             // navigation program is picked up by the next request.
             int hWnd = GetTNS();
@@ -613,20 +613,18 @@ namespace RiDNWrapper {
                 return 29;
             }
 
-            // The extern's third argument lands in the message's wParam and the fourth in lParam,
-            // following the Win32 PostMessage order whatever the parameter names say. Here the
-            // wrapper's own window handle travels in wParam, so the navigation program knows where
-            // to post its reply.
-            PostMessage(hWnd, MSG, m_MsgWnd.WndHandle, WPARAM);
+            // The wrapper's own window handle travels in wParam, so the navigation program knows
+            // where to post its reply.
+            PostMessage(hWnd, MSG, m_MsgWnd.WndHandle, LPARAM);
 
             return 0;
         }
 
         /// <summary>
-        /// Posts with the caller's own lParam and wParam values. It shares the 29 and 0 return rule
+        /// Posts with the caller's own wParam and lParam values. It shares the 29 and 0 return rule
         /// with the overload above.
         /// </summary>
-        public int PostMessage(int MSG, int LPARAM, int WPARAM) {
+        public int PostMessage(int MSG, int WPARAM, int LPARAM) {
             int hWnd = GetTNS();
 
             if (hWnd == 0) {
@@ -636,7 +634,7 @@ namespace RiDNWrapper {
             // This overload forwards both values unchanged. Each WriteData method passes the
             // wrapper's window handle first and the request ID second, so the request reaches the
             // program with wParam as the handle and lParam as the ID.
-            PostMessage(hWnd, MSG, LPARAM, WPARAM);
+            PostMessage(hWnd, MSG, WPARAM, LPARAM);
 
             return 0;
         }
@@ -671,19 +669,11 @@ namespace RiDNWrapper {
         /// found.
         /// </summary>
         public int GetTNS() {
-            int TNS;
-
-            TNS = RI_GetTNS();
-
-            return TNS;
+            return RI_GetTNS();
         }
 
         public int GetDLLVersion() {
-            int Version;
-
-            Version = RI_GetDLLVersion();
-
-            return Version;
+            return RI_GetDLLVersion();
         }
 
         /// <summary>
@@ -1560,9 +1550,6 @@ namespace RiDNWrapper {
             try {
                 int retval;
 
-                // The result of this size query is discarded, so the call has no effect on the
-                // data sent.
-                Marshal.SizeOf((object)data.n_geodec_x);
                 // Unlike the other read methods, the GPS info read packs the current fields into
                 // the buffer before ri.dll fills it.
                 data.Serialize();
