@@ -12,9 +12,7 @@ namespace RiTest
 		{
 			try
 			{
-				double d = 0;
-				d = Convert.ToDouble(tb.Text);
-				return d;
+				return Convert.ToDouble(tb.Text);
 			}
 			catch
 			{
@@ -29,9 +27,7 @@ namespace RiTest
 		{
 			try
 			{
-				int n = 0;
-				n = Convert.ToInt32(tb.Text);
-				return n;
+				return Convert.ToInt32(tb.Text);
 			}
 			catch
 			{

@@ -18,10 +18,10 @@ namespace RiTest
 		private System.Windows.Forms.TextBox txtValue;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button cmdRiDump;
 		private System.Windows.Forms.TextBox txtDump;
 		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button cmdReRouting;
 
 		/// <summary>
 		/// One handler serves three commands, so each message type is tested on its own and several
@@ -139,10 +139,10 @@ namespace RiTest
 			this.txtValue = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.button1 = new System.Windows.Forms.Button();
+			this.cmdRiDump = new System.Windows.Forms.Button();
 			this.txtDump = new System.Windows.Forms.TextBox();
 			this.label3 = new System.Windows.Forms.Label();
-			this.button2 = new System.Windows.Forms.Button();
+			this.cmdReRouting = new System.Windows.Forms.Button();
 			// 
 			// cmdClear
 			// 
@@ -187,12 +187,12 @@ namespace RiTest
 			this.label1.Size = new System.Drawing.Size(81, 21);
 			this.label1.Text = "Value:";
 			// 
-			// button1
+			// cmdRiDump
 			// 
-			this.button1.Location = new System.Drawing.Point(164, 30);
-			this.button1.Size = new System.Drawing.Size(64, 24);
-			this.button1.Text = "Senden";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.cmdRiDump.Location = new System.Drawing.Point(164, 30);
+			this.cmdRiDump.Size = new System.Drawing.Size(64, 24);
+			this.cmdRiDump.Text = "Senden";
+			this.cmdRiDump.Click += new System.EventHandler(this.cmdRiDump_Click);
 			// 
 			// txtDump
 			// 
@@ -205,18 +205,18 @@ namespace RiTest
 			this.label3.Size = new System.Drawing.Size(81, 21);
 			this.label3.Text = "RiDump:";
 			// 
-			// button2
+			// cmdReRouting
 			// 
-			this.button2.Location = new System.Drawing.Point(3, 57);
-			this.button2.Size = new System.Drawing.Size(185, 24);
-			this.button2.Text = "Get ReRouting Occurred";
-			this.button2.Click += new System.EventHandler(this.button2_Click);
+			this.cmdReRouting.Location = new System.Drawing.Point(3, 57);
+			this.cmdReRouting.Size = new System.Drawing.Size(185, 24);
+			this.cmdReRouting.Text = "Get ReRouting Occurred";
+			this.cmdReRouting.Click += new System.EventHandler(this.cmdReRouting_Click);
 			// 
 			// fnPage15
 			// 
 			this.ClientSize = new System.Drawing.Size(240, 268);
-			this.Controls.Add(this.button2);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.cmdReRouting);
+			this.Controls.Add(this.cmdRiDump);
 			this.Controls.Add(this.txtDump);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.cmdSend);
@@ -257,7 +257,7 @@ namespace RiTest
 			}
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void cmdRiDump_Click(object sender, System.EventArgs e)
 		{
 			// Shares the request counter with the other buttons, so IDs stay unique across all
 			// three commands on this form.
@@ -283,7 +283,7 @@ namespace RiTest
 			}
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void cmdReRouting_Click(object sender, System.EventArgs e)
 		{
 			// The ID is advanced and posted, but the log line leaves it out, so this reply can't
 			// be matched to its request by ID in the list.

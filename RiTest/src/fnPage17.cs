@@ -10,10 +10,6 @@ namespace RiTest
 	public class fnPage17 : System.Windows.Forms.Form, ITabPage , RiDNWrapper.IRICallback
 	{
 		private System.Windows.Forms.Button cmdClear;
-		/// <summary>
-		/// Takes engine replies for the visible-map-rect command; replies carrying any other
-		/// message are ignored here.
-		/// </summary>
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.ListBox lstResult;
 		private RiDNWrapper.IRI m_RI;
@@ -34,6 +30,10 @@ namespace RiTest
 		private System.Windows.Forms.Label label7;
 
 
+		/// <summary>
+		/// Takes engine replies for the visible-map-rect command; replies carrying any other
+		/// message are ignored here.
+		/// </summary>
 		public void RIDataArrived(int RIMessage, object data,int ReturnValue)
 		{
 			if ( RIMessage == RiDNWrapper.cWndMsgs.MESSAGE_VISIBLEMAPRECT )

@@ -8,7 +8,7 @@ namespace RiTest
 {
 	/// <summary>
 	/// Refresh-map screen: switches map refreshing and starts navigation from a BCR file named in
-	/// textBox1. Both requests share one ID counter.
+	/// txtBCRFilename. Both requests share one ID counter.
 	/// </summary>
 	public class fnPageFourteen : System.Windows.Forms.Form, ITabPage, IRICallback
 	{
@@ -22,8 +22,8 @@ namespace RiTest
 		private TextBox txtRefreshMap;
 		private Label label1;
 		private MainMenu mainMenu1;
-		private Button button1;
-		private TextBox textBox1;
+		private Button cmdStartNavigationBCR;
+		private TextBox txtBCRFilename;
 		private Label label3;
 
 		/// <summary>
@@ -37,17 +37,14 @@ namespace RiTest
 				if(ReturnValue == 0)
 				{
 					AddListEntry("RefreshMap is enabled. errorcode", cRI_Errors.Text(ReturnValue));
-					return;
 				}
 				else if(ReturnValue == 12)
 				{
 					AddListEntry("RefreshMap is disabled. errorcode", cRI_Errors.Text(ReturnValue));
-					return;
 				}
 				else
 				{
 					AddListEntry("Feature is not available. errorcode", cRI_Errors.Text(ReturnValue));
-					return;
 				}
 			}
 			else if(RIMessage == cWndMsgs.MESSAGE_STARTNAVIGATIONOVERBCR)
@@ -92,7 +89,6 @@ namespace RiTest
 					AddListEntry("Navigation not succeeded. errorcode", cRI_Errors.Text(ReturnValue));
 				}
 			}
-			return;
 		}
 	
 		public void Init(RiDNWrapper.IRI ri)
@@ -103,12 +99,10 @@ namespace RiTest
 		private void AddListEntry(string sEntry, string sResult)
 		{
 			lstResult.Items.Add(sEntry + ": " + sResult);
-			return;
 		}
 		private void AddListEntry(string sEntry)
 		{
 			lstResult.Items.Add(sEntry);
-			return;
 		}
 	
 		public fnPageFourteen()
@@ -117,7 +111,6 @@ namespace RiTest
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			return;
 		}
 
 		/// <summary>
@@ -138,8 +131,8 @@ namespace RiTest
 			this.txtRefreshMap = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.button1 = new System.Windows.Forms.Button();
-			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.cmdStartNavigationBCR = new System.Windows.Forms.Button();
+			this.txtBCRFilename = new System.Windows.Forms.TextBox();
 			this.label3 = new System.Windows.Forms.Label();
 			// 
 			// cmdClear
@@ -185,17 +178,17 @@ namespace RiTest
 			this.label1.Size = new System.Drawing.Size(81, 21);
 			this.label1.Text = "Refresh Map:";
 			// 
-			// button1
+			// cmdStartNavigationBCR
 			// 
-			this.button1.Location = new System.Drawing.Point(105, 87);
-			this.button1.Size = new System.Drawing.Size(135, 25);
-			this.button1.Text = "StartNavigation BCR";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.cmdStartNavigationBCR.Location = new System.Drawing.Point(105, 87);
+			this.cmdStartNavigationBCR.Size = new System.Drawing.Size(135, 25);
+			this.cmdStartNavigationBCR.Text = "StartNavigation BCR";
+			this.cmdStartNavigationBCR.Click += new System.EventHandler(this.cmdStartNavigationBCR_Click);
 			// 
-			// textBox1
+			// txtBCRFilename
 			// 
-			this.textBox1.Location = new System.Drawing.Point(90, 60);
-			this.textBox1.Size = new System.Drawing.Size(150, 21);
+			this.txtBCRFilename.Location = new System.Drawing.Point(90, 60);
+			this.txtBCRFilename.Size = new System.Drawing.Size(150, 21);
 			// 
 			// label3
 			// 
@@ -206,8 +199,8 @@ namespace RiTest
 			// fnPageFourteen
 			// 
 			this.ClientSize = new System.Drawing.Size(240, 268);
-			this.Controls.Add(this.button1);
-			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.cmdStartNavigationBCR);
+			this.Controls.Add(this.txtBCRFilename);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.cmdSend);
 			this.Controls.Add(this.txtRefreshMap);
@@ -223,33 +216,31 @@ namespace RiTest
 		private void cmdClear_Click(object sender, System.EventArgs e)
 		{
 			lstResult.Items.Clear();
-			return;
 		}
 
 		private void cmdClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-			return;
 		}
 
 		private void cmdSend_Click(object sender, System.EventArgs e)
 		{
 			m_ID++;
 			
-			cRI_CRefreshMap RefresMap = new cRI_CRefreshMap();
+			cRI_CRefreshMap RefreshMap = new cRI_CRefreshMap();
 			
 			// The same yes/no parsing as the options screen is used, so only "true", "yes" or
 			// exactly "1" enable refreshing.
 			if(txtRefreshMap.Text.ToLower() == "true" || txtRefreshMap.Text.ToLower() == "yes" || txtRefreshMap.Text == "1")
 			{
-				RefresMap.m_refresh = 1;
+				RefreshMap.m_refresh = 1;
 				// The box is rewritten to the value actually sent, so the user sees how the input
 				// was read. For example, "Yes" becomes "true" and "2" becomes "false".
 				txtRefreshMap.Text = "true";
 			}
 			else
 			{
-				RefresMap.m_refresh = 0;
+				RefreshMap.m_refresh = 0;
 				txtRefreshMap.Text = "false";
 			}
 
@@ -257,17 +248,15 @@ namespace RiTest
 			// was sent.
 			AddListEntry("Calling RefreshMap (" + txtRefreshMap.Text + ") ... " + m_ID.ToString());
 			
-			int iRet = m_RI.RefreshMap_WriteData(m_ID, RefresMap);
+			int iRet = m_RI.RefreshMap_WriteData(m_ID, RefreshMap);
 
 			if(iRet != 0)
 			{
 				AddListEntry("Error", cRI_Errors.Text(iRet));
 			}
-
-			return;
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void cmdStartNavigationBCR_Click(object sender, System.EventArgs e)
 		{
 			m_ID++;
 			
@@ -276,7 +265,7 @@ namespace RiTest
 			cRI_CStartNavigationOverBCR StartNaviBCR = new cRI_CStartNavigationOverBCR();
 			// The file name is passed unchanged and is not checked here. A missing file shows up
 			// later as reply code 5.
-			StartNaviBCR.m_BCRFileName = textBox1.Text;
+			StartNaviBCR.m_BCRFileName = txtBCRFilename.Text;
 
 			int iRet = m_RI.StartNavigationOverBCR_WriteData(m_ID, StartNaviBCR);
 
@@ -284,7 +273,6 @@ namespace RiTest
 			{
 				AddListEntry("Error", cRI_Errors.Text(iRet));
 			}
-			return;
 		}
 	}
 }

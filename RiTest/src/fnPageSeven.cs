@@ -224,7 +224,7 @@ namespace RiTest
 					{
 						AddListEntry(" - data was overwritten.", cRI_Errors.Text(ReturnValue));
 					}
-					else if (ReturnValue == (int)(RiErrors.RI_LINKERROR_OVERWRITTEN))
+					else if (ReturnValue == (int)RiErrors.RI_LINKERROR_OVERWRITTEN)
 					{
 						AddListEntry(" - data was overwritten. errorcode");
 					}

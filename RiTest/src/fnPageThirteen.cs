@@ -61,7 +61,6 @@ namespace RiTest
 				{
 					AddListEntry("...Change app options not succ. code", cRI_Errors.Text(ReturnValue));
 				}
-				return;
 			}
 		}
 	
@@ -73,12 +72,10 @@ namespace RiTest
 		private void AddListEntry(string sEntry, string sResult)
 		{
 			lstResult.Items.Add(sEntry + ": " + sResult);
-			return;
 		}
 		private void AddListEntry(string sEntry)
 		{
 			lstResult.Items.Add(sEntry);
-			return;
 		}
 	
 		public fnPageThirteen()
@@ -87,7 +84,6 @@ namespace RiTest
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			return;
 		}
 
 		/// <summary>
@@ -277,7 +273,7 @@ namespace RiTest
 			// 
 			this.txtFerries.Location = new System.Drawing.Point(207, 124);
 			this.txtFerries.Size = new System.Drawing.Size(21, 21);
-			this.txtFerries.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.txtFerries.TextChanged += new System.EventHandler(this.txtFerries_TextChanged);
 			// 
 			// label3
 			// 
@@ -289,7 +285,7 @@ namespace RiTest
 			// 
 			this.txtMotorway.Location = new System.Drawing.Point(207, 103);
 			this.txtMotorway.Size = new System.Drawing.Size(21, 21);
-			this.txtMotorway.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+			this.txtMotorway.TextChanged += new System.EventHandler(this.txtMotorway_TextChanged);
 			// 
 			// label12
 			// 
@@ -336,13 +332,11 @@ namespace RiTest
 		private void cmdClear_Click(object sender, System.EventArgs e)
 		{
 			lstResult.Items.Clear();
-			return;
 		}
 
 		private void cmdClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-			return;
 		}
 
 		private void cmdChange_Click(object sender, System.EventArgs e)
@@ -431,15 +425,14 @@ namespace RiTest
 			{
 				AddListEntry("Error", cRI_Errors.Text(iRet));
 			}
-			return;
 		}
 
-		private void textBox2_TextChanged(object sender, EventArgs e)
+		private void txtMotorway_TextChanged(object sender, EventArgs e)
 		{
 		
 		}
 
-		private void textBox1_TextChanged(object sender, EventArgs e)
+		private void txtFerries_TextChanged(object sender, EventArgs e)
 		{
 		
 		}

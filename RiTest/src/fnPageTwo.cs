@@ -23,7 +23,7 @@ namespace RiTest
 		private System.Windows.Forms.Button cmdSysInfo;
 		private System.Windows.Forms.Button cmdClose;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button cmdDataUpdate;
 		/// <summary>
 		/// Request counter for this form, separate from the one in fnPageThree. Only a reply whose
 		/// ID equals the latest value gets its details printed.
@@ -202,7 +202,7 @@ namespace RiTest
 			this.cmdSysInfo = new System.Windows.Forms.Button();
 			this.cmdClose = new System.Windows.Forms.Button();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.button1 = new System.Windows.Forms.Button();
+			this.cmdDataUpdate = new System.Windows.Forms.Button();
 			// 
 			// cmdClear
 			// 
@@ -257,17 +257,17 @@ namespace RiTest
 			this.cmdClose.Text = "Close";
 			this.cmdClose.Click += new System.EventHandler(this.cmdClose_Click);
 			// 
-			// button1
+			// cmdDataUpdate
 			// 
-			this.button1.Location = new System.Drawing.Point(3, 70);
-			this.button1.Size = new System.Drawing.Size(78, 23);
-			this.button1.Text = "Data Update";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.cmdDataUpdate.Location = new System.Drawing.Point(3, 70);
+			this.cmdDataUpdate.Size = new System.Drawing.Size(78, 23);
+			this.cmdDataUpdate.Text = "Data Update";
+			this.cmdDataUpdate.Click += new System.EventHandler(this.cmdDataUpdate_Click);
 			// 
 			// fnPageTwo
 			// 
 			this.ClientSize = new System.Drawing.Size(240, 268);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.cmdDataUpdate);
 			this.Controls.Add(this.cmdClose);
 			this.Controls.Add(this.cmdSysInfo);
 			this.Controls.Add(this.cmdGPSInfo);
@@ -345,7 +345,7 @@ namespace RiTest
 		/// The Data Update button. Its reply handler in RIDataArrived posts the update again after
 		/// each successful reply.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void cmdDataUpdate_Click(object sender, System.EventArgs e)
 		{
 			m_ID = m_ID+1;
 			AddListEntry("Calling Data Update...", m_ID.ToString());

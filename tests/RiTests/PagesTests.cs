@@ -46,7 +46,7 @@ namespace RiTests
 				Ui.Wait(page, "User interaction is allowed");
 				Ui.Click(page, "cmdGPSInfo");
 				Ui.Wait(page, "Error: no GPS fix");
-				Ui.Click(page, "button1");
+				Ui.Click(page, "cmdDataUpdate");
 				Ui.Wait(page, "Error: navigation already running or nothing to update");
 				Ui.Settle();
 				Assert.Equal(new[] { "Calling Data Update...: 4", "Error: navigation already running or nothing to update" }, Ui.Log(page).Skip(6));
@@ -159,17 +159,17 @@ namespace RiTests
 				Ui.Wait(page, "RefreshMap is disabled. errorcode");
 				Assert.Equal("false", Ui.Get<TextBox>(page, "txtRefreshMap").Text);
 				string bcr = Path.Combine(navi.Dir, "route.bcr");
-				Ui.Type(page, "textBox1", bcr);
-				Ui.Click(page, "button1");
+				Ui.Type(page, "txtBCRFilename", bcr);
+				Ui.Click(page, "cmdStartNavigationBCR");
 				Ui.Wait(page, "Navigation not succeeded, no BCR File found. errorcode");
 				File.WriteAllText(bcr, "route");
-				Ui.Click(page, "button1");
+				Ui.Click(page, "cmdStartNavigationBCR");
 				Ui.Wait(page, "Navigation not succeeded, no GPS Fix. errorcode");
 				PointsTests.FeedGps(main, PointsTests.Nmea);
 				page = Ui.Page(main, "mnuRefreshMap");
-				Ui.Type(page, "textBox1", bcr);
-				Ui.Click(page, "button1");
-				Ui.Click(page, "button1");
+				Ui.Type(page, "txtBCRFilename", bcr);
+				Ui.Click(page, "cmdStartNavigationBCR");
+				Ui.Click(page, "cmdStartNavigationBCR");
 				Ui.Wait(page, "Navigation not succeeded, Navigation is already running. errorcode");
 				Assert.Contains("Navigation succeeded. errorcode: OK", Ui.Log(page));
 			}
@@ -186,10 +186,10 @@ namespace RiTests
 				Ui.Click(page, "cmdSend");
 				Ui.Wait(page, "Navigator is not in Navigation Mode. errorcode");
 				Ui.Type(page, "txtDump", "1");
-				Ui.Click(page, "button1");
+				Ui.Click(page, "cmdRiDump");
 				Ui.Wait(page, "RiDump activated. errorcode: OK");
 				Ui.Type(page, "txtDump", "off");
-				Ui.Click(page, "button1");
+				Ui.Click(page, "cmdRiDump");
 				Ui.Wait(page, "RiDump deactivated. errorcode");
 				PointsTests.FeedGps(main, PointsTests.Nmea);
 				PointsTests.AddPoint(main, "cmdAddPoint", "890100", "6446000", "First");
@@ -201,7 +201,7 @@ namespace RiTests
 				Ui.Type(page, "txtValue", "5");
 				Ui.Click(page, "cmdSend");
 				Ui.Wait(page, "Transfer to Control. errorcode: OK");
-				Ui.Click(page, "button2");
+				Ui.Click(page, "cmdReRouting");
 				Ui.Wait(page, "Number of ReRoutings: : 2");
 			}
 		}
