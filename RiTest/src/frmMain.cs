@@ -57,9 +57,9 @@ namespace RiTest
 		private System.Windows.Forms.ListBox lstResult;
 		private RiDNWrapper.IRI m_RI;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem mnuFile;
 		private System.Windows.Forms.MenuItem mnuClose;
-		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem mnuFunction;
 		private System.Windows.Forms.MenuItem mnuMsg;
 		private System.Windows.Forms.MenuItem mnuPage2;
 		private System.Windows.Forms.MenuItem mnuPage3;
@@ -107,9 +107,9 @@ namespace RiTest
 			this.cmdClear = new System.Windows.Forms.Button();
 			this.lstResult = new System.Windows.Forms.ListBox();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.mnuFile = new System.Windows.Forms.MenuItem();
 			this.mnuClose = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.mnuFunction = new System.Windows.Forms.MenuItem();
 			this.mnuMsg = new System.Windows.Forms.MenuItem();
 			this.mnuPage2 = new System.Windows.Forms.MenuItem();
 			this.mnuPage3 = new System.Windows.Forms.MenuItem();
@@ -163,41 +163,41 @@ namespace RiTest
 			// 
 			// mainMenu1
 			// 
-			this.mainMenu1.MenuItems.Add(this.menuItem1);
-			this.mainMenu1.MenuItems.Add(this.menuItem2);
+			this.mainMenu1.MenuItems.Add(this.mnuFile);
+			this.mainMenu1.MenuItems.Add(this.mnuFunction);
 			// 
-			// menuItem1
+			// mnuFile
 			// 
-			this.menuItem1.MenuItems.Add(this.mnuClose);
-			this.menuItem1.Text = "File";
+			this.mnuFile.MenuItems.Add(this.mnuClose);
+			this.mnuFile.Text = "File";
 			// 
 			// mnuClose
 			// 
 			this.mnuClose.Text = "&Close";
 			this.mnuClose.Click += new System.EventHandler(this.mnuClose_Click);
 			// 
-			// menuItem2
+			// mnuFunction
 			// 
-			this.menuItem2.MenuItems.Add(this.mnuMsg);
-			this.menuItem2.MenuItems.Add(this.mnuPage2);
-			this.menuItem2.MenuItems.Add(this.mnuPage3);
-			this.menuItem2.MenuItems.Add(this.mnuAddPoints);
-			this.menuItem2.MenuItems.Add(this.mnuGetPoints);
-			this.menuItem2.MenuItems.Add(this.mnuDeletePoints);
-			this.menuItem2.MenuItems.Add(this.mnuLinkToMap);
-			this.menuItem2.MenuItems.Add(this.mnuInversGeoCoding);
-			this.menuItem2.MenuItems.Add(this.mnuSwitchMap);
-			this.menuItem2.MenuItems.Add(this.mnuGPSRecord);
-			this.menuItem2.MenuItems.Add(this.mnuGPSLog);
-			this.menuItem2.MenuItems.Add(this.mnuOptions);
-			this.menuItem2.MenuItems.Add(this.mnuRefreshMap);
-			this.menuItem2.MenuItems.Add(this.mnuNaviControls);
-			this.menuItem2.MenuItems.Add(this.mnuSetMapCenter);
-			this.menuItem2.MenuItems.Add(this.mnuVisibleMapRect);
-			this.menuItem2.MenuItems.Add(this.mnuProfile);
-			this.menuItem2.MenuItems.Add(this.mnuBuddyTracking);
-			this.menuItem2.Text = "Function";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.mnuFunction.MenuItems.Add(this.mnuMsg);
+			this.mnuFunction.MenuItems.Add(this.mnuPage2);
+			this.mnuFunction.MenuItems.Add(this.mnuPage3);
+			this.mnuFunction.MenuItems.Add(this.mnuAddPoints);
+			this.mnuFunction.MenuItems.Add(this.mnuGetPoints);
+			this.mnuFunction.MenuItems.Add(this.mnuDeletePoints);
+			this.mnuFunction.MenuItems.Add(this.mnuLinkToMap);
+			this.mnuFunction.MenuItems.Add(this.mnuInversGeoCoding);
+			this.mnuFunction.MenuItems.Add(this.mnuSwitchMap);
+			this.mnuFunction.MenuItems.Add(this.mnuGPSRecord);
+			this.mnuFunction.MenuItems.Add(this.mnuGPSLog);
+			this.mnuFunction.MenuItems.Add(this.mnuOptions);
+			this.mnuFunction.MenuItems.Add(this.mnuRefreshMap);
+			this.mnuFunction.MenuItems.Add(this.mnuNaviControls);
+			this.mnuFunction.MenuItems.Add(this.mnuSetMapCenter);
+			this.mnuFunction.MenuItems.Add(this.mnuVisibleMapRect);
+			this.mnuFunction.MenuItems.Add(this.mnuProfile);
+			this.mnuFunction.MenuItems.Add(this.mnuBuddyTracking);
+			this.mnuFunction.Text = "Function";
+			this.mnuFunction.Click += new System.EventHandler(this.mnuFunction_Click);
 			// 
 			// mnuMsg
 			// 
@@ -486,7 +486,7 @@ namespace RiTest
       ((System.Windows.Forms.Form)m_frm).Show();
     }
 
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void mnuFunction_Click(object sender, System.EventArgs e)
 		{
 		}
 

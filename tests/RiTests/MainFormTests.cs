@@ -46,7 +46,7 @@ namespace RiTests
 			using (new Navi(false))
 			{
 				Form main = Ui.Main();
-				foreach (MenuItem item in Ui.Get<MenuItem>(main, "menuItem2").MenuItems)
+				foreach (MenuItem item in Ui.Get<MenuItem>(main, "mnuFunction").MenuItems)
 				{
 					item.PerformClick();
 					Form page = Ui.Get<Form>(main, "m_frm");
